@@ -208,15 +208,15 @@ namespace Vgm
             ret.Add((byte)0);
             ret.Add((byte)0);
 
-            // The length written here is the whole list count, so it includes the 12 header bytes.
+            // The length written here is the size of the data after the 12 header bytes.
             // With every field empty, eleven two-byte terminators give 22 bytes, and the stored
-            // value is 12 + 22 = 34. It is written little-endian over the placeholder bytes 8 to
-            // 11. This must stay the last step before returning, or any later additions would not
-            // be counted.
-            ret[8] = (byte)ret.Count;
-            ret[9] = (byte)(ret.Count>>8);
-            ret[10] = (byte)(ret.Count >> 16);
-            ret[11] = (byte)(ret.Count >> 24);
+            // value is 22 (the whole block is 12 + 22 = 34). It is written little-endian over the
+            // placeholder bytes 8 to 11. This must stay the last step before returning, or any
+            // later additions would not be counted.
+            ret[8] = (byte)(ret.Count - 12);
+            ret[9] = (byte)((ret.Count - 12) >> 8);
+            ret[10] = (byte)((ret.Count - 12) >> 16);
+            ret[11] = (byte)((ret.Count - 12) >> 24);
 
 
             return ret.ToArray();
