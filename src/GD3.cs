@@ -101,7 +101,7 @@ namespace Vgm
             {
                 foreach (var v in System.Text.Encoding.Unicode.GetBytes(TrackName))
                 {
-                    ret.Add((byte)v);
+                    ret.Add(v);
                 }
             }
             // Encoding.Unicode produces two bytes per UTF-16 unit, so the terminator is also two
@@ -113,7 +113,7 @@ namespace Vgm
             {
                 foreach (var v in System.Text.Encoding.Unicode.GetBytes(TrackNameJ))
                 {
-                    ret.Add((byte)v);
+                    ret.Add(v);
                 }
             }
             ret.Add((byte)0);
@@ -123,7 +123,7 @@ namespace Vgm
             {
                 foreach (var v in System.Text.Encoding.Unicode.GetBytes(GameName))
                 {
-                    ret.Add((byte)v);
+                    ret.Add(v);
                 }
             }
             ret.Add((byte)0);
@@ -133,7 +133,7 @@ namespace Vgm
             {
                 foreach (var v in System.Text.Encoding.Unicode.GetBytes(GameNameJ))
                 {
-                    ret.Add((byte)v);
+                    ret.Add(v);
                 }
             }
             ret.Add((byte)0);
@@ -143,7 +143,7 @@ namespace Vgm
             {
                 foreach (var v in System.Text.Encoding.Unicode.GetBytes(SystemName))
                 {
-                    ret.Add((byte)v);
+                    ret.Add(v);
                 }
             }
             ret.Add((byte)0);
@@ -153,7 +153,7 @@ namespace Vgm
             {
                 foreach (var v in System.Text.Encoding.Unicode.GetBytes(SystemNameJ))
                 {
-                    ret.Add((byte)v);
+                    ret.Add(v);
                 }
             }
             ret.Add((byte)0);
@@ -163,7 +163,7 @@ namespace Vgm
             {
                 foreach (var v in System.Text.Encoding.Unicode.GetBytes(Composer))
                 {
-                    ret.Add((byte)v);
+                    ret.Add(v);
                 }
             }
             ret.Add((byte)0);
@@ -173,7 +173,7 @@ namespace Vgm
             {
                 foreach (var v in System.Text.Encoding.Unicode.GetBytes(ComposerJ))
                 {
-                    ret.Add((byte)v);
+                    ret.Add(v);
                 }
             }
             ret.Add((byte)0);
@@ -183,7 +183,7 @@ namespace Vgm
             {
                 foreach (var v in System.Text.Encoding.Unicode.GetBytes(Converted))
                 {
-                    ret.Add((byte)v);
+                    ret.Add(v);
                 }
             }
             ret.Add((byte)0);
@@ -193,7 +193,7 @@ namespace Vgm
             // but a null makes GetBytes throw ArgumentNullException.
             foreach (var v in System.Text.Encoding.Unicode.GetBytes(VGMBy))
             {
-                ret.Add((byte)v);
+                ret.Add(v);
             }
             ret.Add((byte)0);
             ret.Add((byte)0);
@@ -202,7 +202,7 @@ namespace Vgm
             if (string.IsNullOrEmpty(Notes) == false) {
                 foreach (var v in System.Text.Encoding.Unicode.GetBytes(Notes))
                 {
-                    ret.Add((byte)v);
+                    ret.Add(v);
                 }
             }
             ret.Add((byte)0);
